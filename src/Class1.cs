@@ -39,27 +39,27 @@ namespace DPSUser
         }
 
         /// <summary>
-        /// Uses the fixed limits 32 and 3, and x and y are stored without being checked against
+        /// Uses the fixed limits 32 and 3, and the given values are stored without being checked against
         /// them.
         /// </summary>
-        public powerValue(float x, float y)
+        public powerValue(float voltage, float current)
         {
             maxi = 3;
             maxv = 32;
-            v = x;
-            i = y;
+            v = voltage;
+            i = current;
         }
 
         /// <summary>
-        /// The limits are assigned first, but v and i are still stored directly, so x2 above x1 is
+        /// The limits are assigned first, but v and i are still stored directly, so a voltage above its limit is
         /// kept.
         /// </summary>
-        public powerValue(float x1, float y1, float x2, float y2)
+        public powerValue(float maxVoltage, float maxCurrent, float voltage, float current)
         {
-            maxv = x1;
-            maxi = y1;
-            v = x2;
-            i = y2;
+            maxv = maxVoltage;
+            maxi = maxCurrent;
+            v = voltage;
+            i = current;
         }
     }
 
